@@ -1,0 +1,12 @@
+namespace BlueDV
+{
+	/// <summary>
+	/// Holds only a public parameterless constructor, with no state or members.
+	/// </summary>
+	public class DVMEGAAMBE
+	{
+		public DVMEGAAMBE()
+		{
+		}
+	}
+}

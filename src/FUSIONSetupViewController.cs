@@ -1,0 +1,27 @@
+using Foundation;
+using UIKit;
+using CoreMedia;
+using CoreLocation;
+using AVFoundation;
+using BlueDV;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using Security;
+using Newtonsoft.Json;
+
+namespace BlueDV
+{
+    /// <summary>
+    /// The storyboard's class name for this controller must match the registered name.
+    /// </summary>
+    [Register("FUSIONSetupViewController")]
+    public class FUSIONSetupViewController : UIViewController
+    {
+        /// <summary>
+        /// There are no outlets, so nothing is released.
+        /// </summary>
+        void ReleaseDesignerOutlets()
+        {
+        }
+    }
+}
