@@ -16,6 +16,9 @@ namespace BlueDV
     [Register("DMRSetupViewController")]
     public class DMRSetupViewController : UIViewController
     {
+        public DMRSetupViewController (IntPtr handle) : base (handle)
+        {
+        }
 
         public override void DidReceiveMemoryWarning()
         {

@@ -42,9 +42,9 @@ namespace BlueDV
             byte[] buffer = data;
             if (information.m_modus == information.MODUS.DSTAR)
             {
-                if (BluetoothMethodes.isConnected == true && information.foundDVMEGA == true)
+                if (BlueToothNGv1.isConnected == true && information.foundDVMEGA == true)
                 {
-                    await BluetoothMethodes.WriteBuffer(buffer);
+                    await BlueToothNGv1.WriteBuffer(buffer);
                 }
             }
         }

@@ -17,6 +17,9 @@ namespace BlueDV
     [Register("FUSIONSetupViewController")]
     public class FUSIONSetupViewController : UIViewController
     {
+        public FUSIONSetupViewController (System.IntPtr handle) : base (handle)
+        {
+        }
         /// <summary>
         /// There are no outlets, so nothing is released.
         /// </summary>

@@ -9,6 +9,9 @@ namespace BlueDV
     [Register("SetupMasterView")]
     public class SetupMasterView : UIViewController
     {
+        public SetupMasterView (System.IntPtr handle) : base (handle)
+        {
+        }
         public override void ViewDidLoad()
         {
             base.ViewDidLoad();

@@ -52,6 +52,11 @@ namespace BlueDV
 		private System.Timers.Timer btTimer1;
 		private System.Timers.Timer btTimer;
 		private System.Timers.Timer actionTimer;
+		private string command;
+
+		public ViewController (IntPtr handle) : base (handle)
+		{
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void turnFusionswitch(bool value)
@@ -1012,9 +1017,30 @@ namespace BlueDV
 
 		public class SelectionMasterModel : UIPickerViewModel
 		{
+			private string[] names;
+
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public SelectionMasterModel (string[] namess)
 			{
+				names = namess;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override nint GetComponentCount (UIPickerView pickerView)
+			{
+				return 1;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override nint GetRowsInComponent (UIPickerView pickerView, nint component)
+			{
+				return names.Length;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override string GetTitle (UIPickerView pickerView, nint row, nint component)
+			{
+				return names[row];
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1042,6 +1068,41 @@ namespace BlueDV
 		private void RefreshView()
 		{
 			base.View.SetNeedsDisplay();
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void btTimer_Tick(object sender, System.Timers.ElapsedEventArgs e)
+		{
+			RefreshView();
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private UIView FindFirstResponder(UIView view)
+		{
+			if (view.IsFirstResponder)
+				return view;
+			foreach (UIView subView in view.Subviews)
+			{
+				UIView firstResponder = FindFirstResponder(subView);
+				if (firstResponder != null)
+					return firstResponder;
+			}
+			return null;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void commandChar(string text)
+		{
+			command = text;
+			outp = "";
+			ExchangeData();
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string input()
+		{
+			return command;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string inputChar()
+		{
+			return outp ?? "";
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ClearFrequency(object sender1, EventArgs e1)

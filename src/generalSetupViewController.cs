@@ -9,6 +9,9 @@ namespace BlueDV
     [Register("generalSetupViewController")]
     public class generalSetupViewController : UIViewController
     {
+        public generalSetupViewController (IntPtr handle) : base (handle)
+        {
+        }
         public override void ViewDidLoad()
         {
         }

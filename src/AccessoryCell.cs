@@ -1,0 +1,6 @@
+namespace BlueDV
+{
+	public class AccessoryCell
+	{
+	}
+}

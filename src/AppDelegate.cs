@@ -1,0 +1,14 @@
+using Foundation;
+using UIKit;
+
+namespace BlueDV
+{
+	[Register ("AppDelegate")]
+	public class AppDelegate : UIApplicationDelegate
+	{
+		public override bool FinishedLaunching (UIApplication application, NSDictionary launchOptions)
+		{
+			return true;
+		}
+	}
+}
