@@ -53,6 +53,7 @@ namespace BlueDV
 		private System.Timers.Timer btTimer;
 		private System.Timers.Timer actionTimer;
 		private string command;
+		private bool deviceConnectedHandled;
 
 		public ViewController (IntPtr handle) : base (handle)
 		{
@@ -139,7 +140,7 @@ namespace BlueDV
 		{
 			if (local_busy == true) return;
 			local_busy = true;
-			if (setupButton.Title(UIControlState.Normal) != "Disconnected")
+			if (setupButton.Title(UIControlState.Normal) != "Bluetooth is Disconnected")
 			{
 				clearScreen();
 				setupButton.SetTitle("Disconnected", UIControlState.Normal); setupButton.SetTitle("Bluetooth is Disconnected", UIControlState.Normal);
@@ -166,6 +167,7 @@ namespace BlueDV
 					}
 				}
 				BlueConnected = 0;
+				running = false;
 			}
 			local_busy = false;
 		}
@@ -213,15 +215,18 @@ namespace BlueDV
 
 			dstarSwitch.Hidden = true;
 			dstarSwitch = new UISwitch(new RectangleF(125, 355, 100, 50));
+			dstarSwitch.ValueChanged += (sender, e) => DSTARswitch((UISwitch)sender);
 			View.AddSubview(dstarSwitch);
 
 
 			dmrSwitch.Hidden = true;
 			dmrSwitch = new UISwitch(new RectangleF(275, 355, 100, 50));
+			dmrSwitch.ValueChanged += (sender, e) => DMRswitch((UISwitch)sender);
 			View.AddSubview(dmrSwitch);
 
 			fusionSwitch.Hidden = true;
 			fusionSwitch = new UISwitch(new RectangleF(275, 405, 100, 50));
+			fusionSwitch.ValueChanged += (sender, e) => FusionSwitch((UISwitch)sender);
 			View.AddSubview(fusionSwitch);
 
 			hisCall.Hidden = true;
@@ -256,6 +261,8 @@ namespace BlueDV
 			unlinkButton.Hidden = true;
 			linkButton = new UIButton(new RectangleF(100, 1245, 200, 50));
 			unlinkButton = new UIButton(new RectangleF(300, 1245, 200, 50));
+			linkButton.TouchUpInside += (sender, e) => LinkButton_TouchUpInside((UIButton)sender);
+			unlinkButton.TouchUpInside += (sender, e) => UnlinkButton_TouchUpInside((UIButton)sender);
 			View.AddSubview(linkButton);
 			View.AddSubview(unlinkButton);
 
@@ -373,6 +380,14 @@ namespace BlueDV
 					, View.Frame.Height);
 				}
 			);
+
+			CoreFoundation.DispatchQueue.DefaultGlobalQueue.DispatchAsync(() =>
+				{
+					CoreFoundation.DispatchQueue.MainQueue.DispatchAsync(() =>
+						{
+							ScanForBLEDevices();
+						});
+				});
 		}
 
 
@@ -410,6 +425,7 @@ namespace BlueDV
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static void selectedPicker (UIPickerView picker, nint component, nint row)
 		{
+			picker.Select(row, component, true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -420,6 +436,9 @@ namespace BlueDV
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SetSRCDSTText(string srcid, string dstid, string text)
 		{
+			hisDMRid.Text = srcid;
+			hisDMRdest.Text = dstid;
+			dynamicStatus.Text = text;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -773,7 +792,7 @@ namespace BlueDV
 		[GeneratedCode ("iOS Designer", "1.0")]
 		private void Pressed_Setup_button(UIButton sender)
 		{
-			if (setupButton.Title(UIControlState.Normal) == "Disconnected")
+			if (setupButton.Title(UIControlState.Normal) == "Bluetooth is Disconnected")
 			{
 				dynamicStatus.Text = "";
 				staticStatus.Text = "Idle";
@@ -1200,13 +1219,17 @@ namespace BlueDV
 					}
 					if (device != null)
 					{
-						adapter.DeviceConnected += (sender, e3) =>
+						if (deviceConnectedHandled == false)
 						{
-							Console.WriteLine("Connecting to: " + e3.Device.Name);
-							string blueToothText;
-							blueToothText = "BT OK";
-							SetBlueToothText(blueToothText);
-						};
+							deviceConnectedHandled = true;
+							adapter.DeviceConnected += (sender, e3) =>
+							{
+								Console.WriteLine("Connecting to: " + e3.Device.Name);
+								string blueToothText;
+								blueToothText = "BT OK";
+								SetBlueToothText(blueToothText);
+							};
+						}
 						adapter.ConnectToKnownDeviceAsync(device.Id);
 						dt = DateTime.Now;
 						dt.AddSeconds(5.0);
@@ -1230,45 +1253,51 @@ namespace BlueDV
 			byte[] array;
 			int offset;
 			int length;
-			adapter.DeviceConnectionLost += (sender2, e2) =>
+			if (running == false)
 			{
-				Console.WriteLine("Bluetooth disconnected unexpectedly.");
-				disconnect();
-			};
+				adapter.DeviceConnectionLost += (sender2, e2) =>
+				{
+					Console.WriteLine("Bluetooth disconnected unexpectedly.");
+					disconnect();
+				};
+			}
 			var str = input();
 			var status = device.UpdateRssiAsync().GetAwaiter().GetResult();
 			Console.WriteLine("strength: " + device.Rssi);
-			running = true;
 			Task.Run(() =>
 			{
 				var service = device.GetServiceAsync(new Guid("{6E400001-B5A3-F393-E0A9-E50E24DCCA9E}")).GetAwaiter().GetResult();
 				characteristic = service.GetCharacteristicAsync(new Guid("{6E400003-B5A3-F393-E0A9-E50E24DCCA9E}")).GetAwaiter().GetResult();
 				Console.WriteLine("haut");
-				characteristic.ValueUpdated += (sender1, e1) =>
+				if (running == false)
 				{
-					try
+					characteristic.ValueUpdated += (sender1, e1) =>
 					{
-						var buffer = e1.Characteristic.Value;
-						array = new byte[4];
-						for (int i = 0; i < 4; i++)
+						try
 						{
-							array[i] = buffer[i];
+							var buffer = e1.Characteristic.Value;
+							array = new byte[4];
+							for (int i = 0; i < 4; i++)
+							{
+								array[i] = buffer[i];
+							}
+							outp = outp + Encoding.ASCII.GetString(buffer);
+							BlueTimeout = 200;
 						}
-						outp = outp + array[1].ToString();
-						BlueTimeout = 200;
-					}
-					catch (System.ArgumentOutOfRangeException)
-					{
-					}
-					catch (Exception)
-					{
-					}
-				};
+						catch (System.ArgumentOutOfRangeException)
+						{
+						}
+						catch (Exception)
+						{
+						}
+					};
+				}
 				Task.Run(async () =>
 				{
 				await characteristic.StartUpdatesAsync();
-				});
-			});
+				}).Wait();
+			}).Wait();
+			running = true;
 			str = str + "\r\n";
 			length = str.Length;
 			offset = 0;
@@ -1313,12 +1342,12 @@ namespace BlueDV
 						if (srcIndex != -1)
 						{
 							message = message.Substring(srcIndex);
-							remoteid = Convert.ToInt32(message.Substring(2, message.IndexOf(' ') - 2));
+							remoteid = Convert.ToInt32(message.Substring(6, message.IndexOf(' ') - 6));
 							int dstIndex = message.IndexOf("DSTID");
 							if (dstIndex != -1)
 							{
 								message = message.Substring(dstIndex);
-								int dstid = Convert.ToInt32(message.Substring(3, message.IndexOf(' ') - 3));
+								int dstid = Convert.ToInt32(message.Substring(6, message.IndexOf(' ') - 6));
 								int slotIndex = message.IndexOf("Slot");
 								if (slotIndex != -1)
 								{

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Contracts;
@@ -104,11 +105,13 @@ namespace Plugin.BLE
 		/// <summary>Reports the device shortly after the call, from another thread, when it is powered on.</summary>
 		public Task StartScanningForDevicesAsync ()
 		{
-			return Task.Run (async () => {
-				await Task.Delay (50);
+			var scan = new TaskCompletionSource<bool> ();
+			Later (50, () => {
 				if (Device.PoweredOn)
 					DeviceDiscovered?.Invoke (this, new DeviceEventArgs { Device = Device });
+				scan.SetResult (true);
 			});
+			return scan.Task;
 		}
 
 		public Task<IDevice> ConnectToKnownDeviceAsync (Guid deviceGuid)
@@ -118,7 +121,7 @@ namespace Plugin.BLE
 					return Task.FromException<IDevice> (new InvalidOperationException ("device " + deviceGuid + " is not in range"));
 				if (Device.Connection == null) {
 					Device.Connection = new SimulatedService (Device);
-					Task.Run (() => DeviceConnected?.Invoke (this, new DeviceEventArgs { Device = Device }));
+					Later (0, () => DeviceConnected?.Invoke (this, new DeviceEventArgs { Device = Device }));
 				}
 			}
 			return Task.FromResult<IDevice> (Device);
@@ -130,7 +133,19 @@ namespace Plugin.BLE
 			return Task.CompletedTask;
 		}
 
-		internal void ConnectionLost () => Task.Run (() => DeviceConnectionLost?.Invoke (this, new DeviceErrorEventArgs { Device = Device }));
+		internal void ConnectionLost () => Later (0, () => DeviceConnectionLost?.Invoke (this, new DeviceErrorEventArgs { Device = Device }));
+
+		/// <summary>
+		/// Runs what the radio does after a delay on a thread of its own, as the radio is on its own
+		/// and does not wait for the app's threads.
+		/// </summary>
+		internal static void Later (int milliseconds, Action action)
+		{
+			new Thread (() => {
+				Thread.Sleep (milliseconds);
+				action ();
+			}) { IsBackground = true }.Start ();
+		}
 	}
 
 	/// <summary>
@@ -192,10 +207,7 @@ namespace Plugin.BLE
 		internal void Send (string text)
 		{
 			var characteristic = Connection?.Characteristic;
-			Task.Run (async () => {
-				await Task.Delay (5);
-				characteristic?.Notify (Encoding.ASCII.GetBytes (text));
-			});
+			SimulatedAdapter.Later (5, () => characteristic?.Notify (Encoding.ASCII.GetBytes (text)));
 		}
 
 		internal void Receive (byte [] data)

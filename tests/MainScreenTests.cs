@@ -6,19 +6,13 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>The app, the simulated device and information are shared static state.</summary>
-	[CollectionDefinition ("app")]
-	public class AppCollection
-	{
-	}
-
 	[Collection ("app")]
 	public class MainScreenTests
 	{
 		[Fact]
 		public void StartsFromTheStoryboardWithIdleAndTheFourModes ()
 		{
-			UIApplication.Launch (typeof (AppDelegate).Assembly, "AppDelegate");
+			App.Start ();
 
 			string screen = UIApplication.Execute ("show");
 			Assert.Contains ("staticStatus UILabel \"Idle\"", screen);
@@ -30,9 +24,9 @@ namespace Tests
 		[Fact]
 		public void ModemFrameReachesTheDeviceInDstarModeOnly ()
 		{
+			var device = App.Start ();
 			BlueToothNGv1.connect ();
 			information.foundDVMEGA = true;
-			var device = ((SimulatedAdapter)CrossBluetoothLE.Current.Adapter).Device;
 
 			information.m_modus = information.MODUS.DMR;
 			DVMEGA.write (new byte [] { 0xD1, 0x02 });
@@ -40,7 +34,6 @@ namespace Tests
 			DVMEGA.write (information.GET_DVMEGA_INFO);
 
 			Assert.Equal (new [] { "device got 5 bytes: E0-05-00-9E-01" }, device.Received.Where (line => line.Contains ("bytes")));
-			BlueToothNGv1.disconnect ();
 		}
 	}
 }
