@@ -8,6 +8,7 @@ namespace BlueDV
 	{
 		public override bool FinishedLaunching (UIApplication application, NSDictionary launchOptions)
 		{
+			saveSettings.applyConfigVariables ();
 			return true;
 		}
 	}

@@ -31,6 +31,9 @@ namespace BlueDV
 
         public override void ViewDidLoad()
         {
+            DMRpasswordInputField.Text = information.myDMRPassword;
+            dmrplusHostnameImput.Text = information.myDMRplusHostname;
+            NoInbandDataSwitch.On = information.noInbandData;
         }
         void SetupPicker()
         {
@@ -68,6 +71,10 @@ namespace BlueDV
         [GeneratedCode("iOS Designer", "1.0")]
         void SaveButtonPressed(UIButton sender)
         {
+            saveSettings.GetStoredValueBMDMRMasterPassword = DMRpasswordInputField.Text;
+            saveSettings.GetStoredValueDMRPlusMaster = dmrplusHostnameImput.Text;
+            saveSettings.GetStoredValueNoInBandData = NoInbandDataSwitch.On;
+            saveSettings.applyConfigVariables();
         }
         public class BMMasterModel : UIPickerViewModel
         {

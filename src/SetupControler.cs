@@ -128,6 +128,13 @@ namespace BlueDV
         [GeneratedCode("iOS Designer", "1.0")]
         void SaveButtonPressed(UIButton sender)
         {
+            saveSettings.GetStoredValueCall = mycallinput.Text;
+            saveSettings.GetStoredValueDMRID = DMRID.Text;
+            saveSettings.GetStoredValueFREQDMR = freqDMR.Text;
+            saveSettings.GetStoredValueBMDMRMasterPassword = DMRpasswordInputField.Text;
+            saveSettings.GetStoredValueNoInBandData = NoInbandDataSwitch.On;
+            saveSettings.GetStoredValueRunInBackground = RunInBackgroundSwitch.On;
+            saveSettings.applyConfigVariables();
         }
         public override void DidReceiveMemoryWarning()
         {
@@ -139,6 +146,12 @@ namespace BlueDV
 
         public override void ViewDidLoad()
         {
+            mycallinput.Text = information.myCall;
+            DMRID.Text = information.myDMRID;
+            freqDMR.Text = information.myFREQ;
+            DMRpasswordInputField.Text = information.myDMRPassword;
+            NoInbandDataSwitch.On = information.noInbandData;
+            RunInBackgroundSwitch.On = information.myRunInBackground;
         }
         void SetupPicker()
         {

@@ -14,6 +14,11 @@ namespace BlueDV
         }
         public override void ViewDidLoad()
         {
+            mycallinput.Text = information.myCall;
+            DMRID.Text = information.myDMRID;
+            locatorInput.Text = information.myQTHlocation;
+            freqDMR.Text = information.myFREQ;
+            RunInBackgroundSwitch.On = information.myRunInBackground;
         }
 
         public override void DidReceiveMemoryWarning()
@@ -67,6 +72,12 @@ namespace BlueDV
         [GeneratedCode("iOS Designer", "1.0")]
         void SaveButtonPressed(UIButton sender)
         {
+            saveSettings.GetStoredValueCall = mycallinput.Text;
+            saveSettings.GetStoredValueDMRID = DMRID.Text;
+            saveSettings.GetStoredValueLocator = locatorInput.Text;
+            saveSettings.GetStoredValueFREQDMR = freqDMR.Text;
+            saveSettings.GetStoredValueRunInBackground = RunInBackgroundSwitch.On;
+            saveSettings.applyConfigVariables();
         }
         void ReleaseDesignerOutlets()
         {

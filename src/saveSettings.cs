@@ -5,8 +5,8 @@ using Foundation;
 namespace BlueDV
 {
     /// <summary>
-    /// Settings are static set-only properties. Despite the GetStoredValue names, nothing can be
-    /// read back through this class.
+    /// Settings are static set-only properties, each kept in the stored defaults under its name
+    /// less GetStoredValue; applyConfigVariables reads them back into information.
     /// </summary>
     public class saveSettings
     {
@@ -17,12 +17,26 @@ namespace BlueDV
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void applyConfigVariables()
         {
+            NSUserDefaults defaults = NSUserDefaults.StandardUserDefaults;
+            information.myCall = defaults.StringForKey("Call");
+            information.myDMRID = defaults.StringForKey("DMRID");
+            information.myQRG = defaults.StringForKey("QRG");
+            information.myQTHlocation = defaults.StringForKey("Locator");
+            information.myFREQ = defaults.StringForKey("FREQDMR");
+            information.myFREQDSTAR = defaults.StringForKey("FREQDSTAR");
+            information.myFREQFUSION = defaults.StringForKey("FREQFUSION");
+            information.myDMRHostname = defaults.StringForKey("BMDMRMaster");
+            information.myDMRPassword = defaults.StringForKey("BMDMRMasterPassword");
+            information.myDMRplusHostname = defaults.StringForKey("DMRPlusMaster");
+            information.myRunInBackground = defaults.BoolForKey("RunInBackground");
+            information.noInbandData = defaults.BoolForKey("NoInBandData");
         }
 
         public static String GetStoredValueCall
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetString(value, "Call");
             }
 
         }
@@ -31,6 +45,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetString(value, "DMRID");
             }
         }
 
@@ -38,6 +53,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetString(value, "QRG");
             }
         }
 
@@ -46,6 +62,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetString(value, "Locator");
             }
         }
 
@@ -54,6 +71,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetString(value, "FREQDMR");
             }
         }
 
@@ -61,6 +79,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetString(value, "BMDMRMaster");
             }
         }
 
@@ -68,6 +87,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetString(value, "BMDMRMasterPassword");
             }
         }
 
@@ -79,6 +99,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetBool(value, "RunInBackground");
             }
         }
 
@@ -86,6 +107,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetBool(value, "NoInBandData");
             }
         }
 
@@ -93,6 +115,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetString(value, "FREQFUSION");
             }
         }
 
@@ -100,6 +123,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetString(value, "FREQDSTAR");
             }
         }
 
@@ -111,6 +135,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetInt(value, "DSTARProtocolPicker");
             }
         }
 
@@ -118,6 +143,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetInt(value, "DSTARReflectorPicker");
             }
         }
 
@@ -125,6 +151,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetInt(value, "DSTARReflectorModulePicker");
             }
         }
 
@@ -133,6 +160,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetInt(value, "FusionReflectorPicker");
             }
         }
 
@@ -140,6 +168,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetInt(value, "FusionProtocolPicker");
             }
         }
 
@@ -148,6 +177,7 @@ namespace BlueDV
         {
             set
             {
+                NSUserDefaults.StandardUserDefaults.SetInt(value, "FusionReflectorModulePicker");
             }
         }
 
@@ -155,7 +185,7 @@ namespace BlueDV
         {
             set
             {
-
+                NSUserDefaults.StandardUserDefaults.SetString(value, "DMRPlusMaster");
             }
         }
 
