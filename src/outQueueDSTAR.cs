@@ -51,7 +51,14 @@ namespace BlueDV
             if (running == false)
             {
                 running = true;
-                
+                gaan = true;
+                if (aTimer == null)
+                {
+                    aTimer = new System.Timers.Timer(5);
+                    aTimer.AutoReset = false;
+                    aTimer.Elapsed += OnTimeEvent;
+                }
+                aTimer.Start();
             }
 		}
 

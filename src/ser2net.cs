@@ -59,12 +59,8 @@ namespace BlueDV
 				 
 				if (clientSocket.Connected)  // we are ok
 				{
-					// start replaces the Fusion queue with an empty one whenever it is not
-					// running, so frames still pending at this point are discarded.
-					FusionQueueNG.stop();
 					byte[] message = Encoding.ASCII.GetBytes(sendingString);
 					clientSocket.BeginSend(message, 0, message.Length, 0, new AsyncCallback(SendData), null);
-					FusionQueueNG.start();
 				}
 			 
 		}

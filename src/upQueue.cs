@@ -4,7 +4,7 @@ namespace BlueDV
 {
 	public class upQueue
 	{
-		static volatile ConcurrentQueue<byte[]> cq;
+		static volatile ConcurrentQueue<byte[]> cq = new ConcurrentQueue<byte[]>();
 		static bool holdme;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -16,8 +16,7 @@ namespace BlueDV
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void addQueue(byte[] voice)
 		{
-			// With more than 300 frames pending, the whole backlog is dropped. cq must already be
-			// set.
+			// With more than 300 frames pending, the whole backlog is dropped.
 			if (cq.Count > 300) cq = new ConcurrentQueue<byte[]>();
 			cq.Enqueue(voice);
 		}
