@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading;
-using BlueDV;
 using Plugin.BLE;
 using UIKit;
 using Xunit;
@@ -11,26 +10,18 @@ namespace Tests
 	[Collection ("app")]
 	public class BluetoothLinkTests
 	{
-		SimulatedDevice device;
-
-		void Start () => device = App.Start ();
-
-		static void WaitFor (Func<bool> condition) => App.WaitFor (condition);
-
-		static string Outlet (string name) => App.Outlet (name);
-
 		[Fact]
 		public void HandshakeReadsTheAnswerAndStaysLinked ()
 		{
-			Start ();
-			Assert.Equal ("setupButton UIButton \"Bluetooth is CONNECTING\"", Outlet ("setupButton"));
+			App.Start ();
+			Assert.Equal ("setupButton UIButton \"Bluetooth is CONNECTING\"", App.Outlet ("setupButton"));
 			Assert.Single (CrossBluetoothLE.Current.Adapter.ConnectedDevices);
 		}
 
 		[Fact]
 		public void ModeSwitchesSendTheirCommands ()
 		{
-			Start ();
+			var device = App.Start ();
 			foreach (var (name, on, off) in new [] { ("dmrSwitch", 53, 54), ("dstarSwitch", 55, 56), ("fusionSwitch", 51, 52) }) {
 				UIApplication.Execute ("switch " + name + " on");
 				UIApplication.Execute ("switch " + name + " off");
@@ -41,41 +32,41 @@ namespace Tests
 		[Fact]
 		public void ReportsAreShown ()
 		{
-			Start ();
+			App.Start ();
 			string rx = "RX: " + new string ('1', 60), tx = " TX: " + new string ('2', 60);
-			for (int i = 0; i < 5 && Outlet ("hisDMRid") != "hisDMRid UILabel \"1234\""; i++) {
+			for (int i = 0; i < 5 && App.Outlet ("hisDMRid") != "hisDMRid UILabel \"1234\""; i++) {
 				UIApplication.Execute ("device send [SRCID:1234 DSTID:91 Slot: 2]");
 				UIApplication.Execute ("switch dmrSwitch " + (i % 2 == 0 ? "on" : "off"));
 			}
-			for (int i = 0; i < 5 && Outlet ("RXTX") == "RXTX UILabel \"\""; i++) {
+			for (int i = 0; i < 5 && App.Outlet ("RXTX") == "RXTX UILabel \"\""; i++) {
 				UIApplication.Execute ("device send [" + rx + "," + tx + "]");
 				UIApplication.Execute ("switch dmrSwitch " + (i % 2 == 0 ? "on" : "off"));
 			}
 
-			Assert.Equal ("hisDMRid UILabel \"1234\"", Outlet ("hisDMRid"));
-			Assert.Equal ("hisDMRdest UILabel \"91\"", Outlet ("hisDMRdest"));
-			Assert.StartsWith ("dynamicStatus UILabel \"Slot: 2 / SRC: 1234 -> DST: 91 (", Outlet ("dynamicStatus"));
-			Assert.StartsWith ("RXTX UILabel \"R/T: 1,1,1,1,1 / ", Outlet ("RXTX"));
-			Assert.EndsWith (" Ohm\"", Outlet ("RXTX"));
+			Assert.Equal ("hisDMRid UILabel \"1234\"", App.Outlet ("hisDMRid"));
+			Assert.Equal ("hisDMRdest UILabel \"91\"", App.Outlet ("hisDMRdest"));
+			Assert.StartsWith ("dynamicStatus UILabel \"Slot: 2 / SRC: 1234 -> DST: 91 (", App.Outlet ("dynamicStatus"));
+			Assert.StartsWith ("RXTX UILabel \"R/T: 1,1,1,1,1 / ", App.Outlet ("RXTX"));
+			Assert.EndsWith (" Ohm\"", App.Outlet ("RXTX"));
 		}
 
 		[Fact]
 		public void ConnectionLostClearsTheScreenAndTheButtonLinksAgain ()
 		{
-			Start ();
+			var device = App.Start ();
 			UIApplication.Execute ("switch dmrSwitch on");
 			UIApplication.Execute ("pick firstPicker 2");
 			UIApplication.Execute ("device off");
-			WaitFor (() => Outlet ("setupButton") == "setupButton UIButton \"Bluetooth is Disconnected\"");
-			Assert.Equal ("BTImage UIImageView nobt.png", Outlet ("BTImage"));
-			Assert.Equal ("dmrSwitch UISwitch off", Outlet ("dmrSwitch"));
-			Assert.StartsWith ("firstPicker UIPickerView row 0 ", Outlet ("firstPicker"));
+			App.WaitFor (() => App.Outlet ("setupButton") == "setupButton UIButton \"Bluetooth is Disconnected\"");
+			Assert.Equal ("BTImage UIImageView nobt.png", App.Outlet ("BTImage"));
+			Assert.Equal ("dmrSwitch UISwitch off", App.Outlet ("dmrSwitch"));
+			Assert.StartsWith ("firstPicker UIPickerView row 0 ", App.Outlet ("firstPicker"));
 
 			UIApplication.Execute ("device on");
 			UIApplication.Execute ("tap setupButton");
-			WaitFor (() => device.Received.Count (line => line == "device got: 99") == 2);
+			App.WaitFor (() => device.Received.Count (line => line == "device got: 99") == 2);
 			Thread.Sleep (1000);
-			Assert.Equal ("setupButton UIButton \"Bluetooth is CONNECTING\"", Outlet ("setupButton"));
+			Assert.Equal ("setupButton UIButton \"Bluetooth is CONNECTING\"", App.Outlet ("setupButton"));
 			UIApplication.Execute ("switch dstarSwitch on");
 			Assert.Equal ("device got: 55", device.Received.Last ());
 		}
