@@ -37,7 +37,7 @@ namespace Tests
 				} catch (SocketException) {
 				}
 			}) { IsBackground = true }.Start ();
-			WaitFor (() => ser2net.clientSocket.Connected);
+			App.WaitFor (() => ser2net.clientSocket.Connected);
 		}
 
 		public void Dispose ()
@@ -51,13 +51,6 @@ namespace Tests
 			lock (received) return received.ToArray ();
 		}
 
-		static void WaitFor (Func<bool> condition)
-		{
-			for (int i = 0; i < 100 && !condition (); i++)
-				Thread.Sleep (50);
-			Assert.True (condition ());
-		}
-
 		/// <summary>Runs a voice queue: three frames in order, pings while idle, then the loop ends and a later start sends again.</summary>
 		void VoiceQueueSendsFramesPingsAndEnds (Action start, Action<byte []> add, Action stop)
 		{
@@ -65,7 +58,7 @@ namespace Tests
 			add (new byte [] { 0xA1, 0xA1 });
 			add (new byte [] { 0xA2 });
 			add (new byte [] { 0xA3, 0xA3, 0xA3 });
-			WaitFor (() => Received ().SkipWhile (b => b == 0x18).Skip (6).Contains ((byte)0x18));
+			App.WaitFor (() => Received ().SkipWhile (b => b == 0x18).Skip (6).Contains ((byte)0x18));
 			Assert.Equal (new byte [] { 0xA1, 0xA1, 0xA2, 0xA3, 0xA3, 0xA3 }, Received ().Where (b => b != 0x18));
 
 			Thread.Sleep (1000);
@@ -75,7 +68,7 @@ namespace Tests
 
 			start ();
 			add (new byte [] { 0xA4 });
-			WaitFor (() => Received ().Contains ((byte)0xA4));
+			App.WaitFor (() => Received ().Contains ((byte)0xA4));
 			stop ();
 			Thread.Sleep (50);
 		}
@@ -84,9 +77,9 @@ namespace Tests
 		public void Ser2netSendsTextAndRawBytes ()
 		{
 			ser2net.send ("CQ");
-			WaitFor (() => Received ().Length == 2);
+			App.WaitFor (() => Received ().Length == 2);
 			ser2net.sendRAW (new byte [] { 0x00, 0xFF });
-			WaitFor (() => Received ().Length == 4);
+			App.WaitFor (() => Received ().Length == 4);
 			Assert.Equal (new byte [] { (byte)'C', (byte)'Q', 0x00, 0xFF }, Received ());
 		}
 
@@ -110,7 +103,7 @@ namespace Tests
 			FusionQueueNG.start ();
 			foreach (var frame in new [] { "one ", "two ", "three" })
 				FusionQueueNG.addQueue (Encoding.ASCII.GetBytes (frame));
-			WaitFor (() => Received ().Length == 13);
+			App.WaitFor (() => Received ().Length == 13);
 			FusionQueueNG.stop ();
 			Assert.Equal ("one two three", Encoding.ASCII.GetString (Received ()));
 		}
