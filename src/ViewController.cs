@@ -1110,7 +1110,6 @@ namespace BlueDV
 		private void commandChar(string text)
 		{
 			command = text;
-			outp = "";
 			ExchangeData();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1121,7 +1120,9 @@ namespace BlueDV
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string inputChar()
 		{
-			return outp ?? "";
+			string text = outp ?? "";
+			outp = "";
+			return text;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ClearFrequency(object sender1, EventArgs e1)

@@ -34,14 +34,12 @@ namespace Tests
 		{
 			App.Start ();
 			string rx = "RX: " + new string ('1', 60), tx = " TX: " + new string ('2', 60);
-			for (int i = 0; i < 5 && App.Outlet ("hisDMRid") != "hisDMRid UILabel \"1234\""; i++) {
-				UIApplication.Execute ("device send [SRCID:1234 DSTID:91 Slot: 2]");
-				UIApplication.Execute ("switch dmrSwitch " + (i % 2 == 0 ? "on" : "off"));
-			}
-			for (int i = 0; i < 5 && App.Outlet ("RXTX") == "RXTX UILabel \"\""; i++) {
-				UIApplication.Execute ("device send [" + rx + "," + tx + "]");
-				UIApplication.Execute ("switch dmrSwitch " + (i % 2 == 0 ? "on" : "off"));
-			}
+			UIApplication.Execute ("device send [SRCID:1234 DSTID:91 Slot: 2]");
+			Thread.Sleep (200);
+			UIApplication.Execute ("switch dmrSwitch on");
+			UIApplication.Execute ("device send [" + rx + "," + tx + "]");
+			Thread.Sleep (200);
+			UIApplication.Execute ("switch dmrSwitch off");
 
 			Assert.Equal ("hisDMRid UILabel \"1234\"", App.Outlet ("hisDMRid"));
 			Assert.Equal ("hisDMRdest UILabel \"91\"", App.Outlet ("hisDMRdest"));
