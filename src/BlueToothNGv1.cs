@@ -41,7 +41,7 @@ namespace BlueDV
 			if (device == null) return;
 			adapter.ConnectToKnownDeviceAsync(device.Id).GetAwaiter().GetResult();
 			var service = device.GetServiceAsync(new Guid("{6E400001-B5A3-F393-E0A9-E50E24DCCA9E}")).GetAwaiter().GetResult();
-			characteristic = service.GetCharacteristicAsync(new Guid("{6E400003-B5A3-F393-E0A9-E50E24DCCA9E}")).GetAwaiter().GetResult();
+			characteristic = service.GetCharacteristicAsync(new Guid("{6E400002-B5A3-F393-E0A9-E50E24DCCA9E}")).GetAwaiter().GetResult();
 			isConnected = true;
 		}
 

@@ -25,6 +25,7 @@ namespace BlueDV
 		private IAdapter adapter;
 		private IDevice device;
 		ICharacteristic characteristic;
+		ICharacteristic writeCharacteristic;
 		private bool running;
 		private bool local_busy=false;
 		private NSObject _keyboardObserverShow;
@@ -54,6 +55,7 @@ namespace BlueDV
 		private System.Timers.Timer actionTimer;
 		private string command;
 		private bool deviceConnectedHandled;
+		private bool connectionLostHandled;
 
 		public ViewController (IntPtr handle) : base (handle)
 		{
@@ -383,7 +385,7 @@ namespace BlueDV
 
 			CoreFoundation.DispatchQueue.DefaultGlobalQueue.DispatchAsync(() =>
 				{
-					CoreFoundation.DispatchQueue.MainQueue.DispatchAsync(() =>
+					CoreFoundation.DispatchQueue.DefaultGlobalQueue.DispatchAsync(() =>
 						{
 							ScanForBLEDevices();
 						});
@@ -473,84 +475,90 @@ namespace BlueDV
 			Console.WriteLine("Serial-IN:" + text);
 			if (local_busy == true) return;
 			local_busy = true;
-			string fst;
-			string rest;
-			int index;
-			if (String.Compare(text, "NMEA") == 0)
+			try
 			{
-				bluetooth_working = 10;
-				Console.WriteLine("NMEA");
-			}
-			if (text.Contains("RawData=") == true)         //  RAW data has arrived on serial port
-			{
-				bluetooth_working = 10;
-				fst = text.Substring(0, 8);
-				rest = text.Substring(8);
-				while (rest.Contains(","))
+				string fst;
+				string rest;
+				int index;
+				if (String.Compare(text, "NMEA") == 0)
 				{
-					index = rest.IndexOf(',');
-					fst = rest.Substring(0, index);
-					rest = rest.Substring(index + 1);
-					if (fst.Contains("Board0x") == true)
+					bluetooth_working = 10;
+					Console.WriteLine("NMEA");
+				}
+				if (text.Contains("RawData=") == true)         //  RAW data has arrived on serial port
+				{
+					bluetooth_working = 10;
+					fst = text.Substring(0, 8);
+					rest = text.Substring(8);
+					while (rest.Contains(","))
 					{
-						fst = fst.Substring(7, 2);
-						int id_no = (int)Convert.ToInt16(fst, 16);
-					}
-					if (fst.Contains("Version") == true)
-					{
-						index = rest.IndexOf("Controller");
-						if (index > -1)
+						index = rest.IndexOf(',');
+						fst = rest.Substring(0, index);
+						rest = rest.Substring(index + 1);
+						if (fst.Contains("Board0x") == true)
 						{
-							fst = rest.Substring(0, index);
-							rest = rest.Substring(index + 11);
-							fst = fst.Replace("=", "");
-							fst = fst.Replace("GW", "V1.0 GW:");
-							Firmware.Text = fst;
+							fst = fst.Substring(7, 2);
+							int id_no = (int)Convert.ToInt16(fst, 16);
+						}
+						if (fst.Contains("Version") == true)
+						{
+							index = rest.IndexOf("Controller");
+							if (index > -1)
+							{
+								fst = rest.Substring(0, index);
+								rest = rest.Substring(index + 11);
+								fst = fst.Replace("=", "");
+								fst = fst.Replace("GW", "V1.0 GW:");
+								Firmware.Text = fst;
+							}
+						}
+						if (fst.Contains("DSTARREF00") == true)
+						{
+							fst = fst.Substring(1 - 1);
+							fst = fst.Replace("_", " ");
+							fst = "DSTAR" + fst.Substring(0, 10) + "GWY" + fst.Substring(10);
+							DSTARreflector = fst;
+						}
+						if (fst.Contains("YSF02REF00") == true)
+						{
+							fst = fst.Substring(1 - 1);
+							fst = fst.Replace("_", " ");
+							fst = "YSF" + fst.Substring(0, 9) + "GWY" + fst.Substring(9);
+							YSFreflector = fst;
+						}
+						if (fst.Contains("CONNECTDMR=") == true)
+						{
+							fst = fst.Substring(11);
+							DMRreflector = fst;
 						}
 					}
-					if (fst.Contains("DSTARREF00") == true)
-					{
-						fst = fst.Substring(1 - 1);
-						fst = fst.Replace("_", " ");
-						fst = "DSTAR" + fst.Substring(0, 10) + "GWY" + fst.Substring(10);
-						DSTARreflector = fst;
-					}
-					if (fst.Contains("YSF02REF00") == true)
-					{
-						fst = fst.Substring(1 - 1);
-						fst = fst.Replace("_", " ");
-						fst = "YSF" + fst.Substring(0, 9) + "GWY" + fst.Substring(9);
-						YSFreflector = fst;
-					}
-					if (fst.Contains("CONNECTDMR=") == true)
-					{
-						fst = fst.Substring(11);
-						DMRreflector = fst;
-					}
 				}
-			}
-			if (text.Contains("GPRMC") == true)         //  GPS data has arrived on serial port
-			{
-				bluetooth_working = 10;
-			}
-			if (text.Contains("YSFReflector=") == true)
-			{
-				bluetooth_working = 10;
-				index = text.IndexOf("YSFReflector=");
-				text = text.Substring(index);
-				while (text.Contains(","))
+				if (text.Contains("GPRMC") == true)         //  GPS data has arrived on serial port
 				{
-					index = text.IndexOf(',');
-					fst = text.Substring(0, index);
-					text = text.Substring(index + 1);
-					if (fst.Contains("YSFReflector=") == true)
+					bluetooth_working = 10;
+				}
+				if (text.Contains("YSFReflector=") == true)
+				{
+					bluetooth_working = 10;
+					index = text.IndexOf("YSFReflector=");
+					text = text.Substring(index);
+					while (text.Contains(","))
 					{
-						fst = fst.Substring(13);
-						YSFreflector = fst;
+						index = text.IndexOf(',');
+						fst = text.Substring(0, index);
+						text = text.Substring(index + 1);
+						if (fst.Contains("YSFReflector=") == true)
+						{
+							fst = fst.Substring(13);
+							YSFreflector = fst;
+						}
 					}
 				}
 			}
-			local_busy = false;
+			finally
+			{
+				local_busy = false;
+			}
 			if (String.Compare(text, "FW_ERROR") == 0)       //  Old firmware, no RAW data
 			{
 				disconnect();
@@ -566,18 +574,18 @@ namespace BlueDV
 			if (text.Contains("RX: ") && text.Contains("TX: "))
 			{
 				rx = array[0].Length >= 10 ? array[0].Substring(4, 1) + "," : "";
-				rx = rx + (array[0].Length >= 12 ? array[0].Substring(17, 1) + "," : "");
-				rx = rx + (array[0].Length >= 14 ? array[0].Substring(31, 1) + "," : "");
-				rx = rx + (array[0].Length >= 17 ? array[0].Substring(44, 1) + "," : "");
-				rx = rx + (array[0].Length >= 19 ? array[0].Substring(59, 1) + "," : "");
-				rx = rx.Substring(0, rx.Length - 1);
+				rx = rx + (array[0].Length >= 18 ? array[0].Substring(17, 1) + "," : "");
+				rx = rx + (array[0].Length >= 32 ? array[0].Substring(31, 1) + "," : "");
+				rx = rx + (array[0].Length >= 45 ? array[0].Substring(44, 1) + "," : "");
+				rx = rx + (array[0].Length >= 60 ? array[0].Substring(59, 1) + "," : "");
+				rx = rx.TrimEnd(',');
 
 				tx = array[1].Length >= 10 ? array[1].Substring(4, 1) + "," : "";
-				tx = tx + (array[1].Length >= 12 ? array[1].Substring(17, 1) + "," : "");
-				tx = tx + (array[1].Length >= 14 ? array[1].Substring(31, 1) + "," : "");
-				tx = tx + (array[1].Length >= 17 ? array[1].Substring(44, 1) + "," : "");
-				tx = tx + (array[1].Length >= 19 ? array[1].Substring(59, 1) + "," : "");
-				tx = tx.Substring(0, tx.Length - 1);
+				tx = tx + (array[1].Length >= 18 ? array[1].Substring(17, 1) + "," : "");
+				tx = tx + (array[1].Length >= 32 ? array[1].Substring(31, 1) + "," : "");
+				tx = tx + (array[1].Length >= 45 ? array[1].Substring(44, 1) + "," : "");
+				tx = tx + (array[1].Length >= 60 ? array[1].Substring(59, 1) + "," : "");
+				tx = tx.TrimEnd(',');
 				RXTX.Text = "R/T: " + rx + " / " + tx + " Ohm";
 			}
 
@@ -821,9 +829,9 @@ namespace BlueDV
 
 				CoreFoundation.DispatchQueue.DefaultGlobalQueue.DispatchAsync(() =>
 					{
-						CoreFoundation.DispatchQueue.MainQueue.DispatchAsync(() =>
+						CoreFoundation.DispatchQueue.DefaultGlobalQueue.DispatchAsync(() =>
 							{
-								// You are in the main thread here
+								// The scan waits for the device, so it keeps off the main thread
 								ScanForBLEDevices();
 							});
 					});
@@ -1203,13 +1211,14 @@ namespace BlueDV
 				try
 				{
 					adapter.StartScanningForDevicesAsync();
-					adapter.DeviceDiscovered += (sender, e2) =>
+					EventHandler<DeviceEventArgs> discovered = (sender, e2) =>
 					{
 						if (e2.Device.Name == "BlueDV")
 						{
 							device = e2.Device;
 						}
 					};
+					adapter.DeviceDiscovered += discovered;
 					DateTime dt = DateTime.Now;
 					DateTime dt1 = DateTime.Now;
 					dt = dt.AddSeconds(5.0);
@@ -1218,6 +1227,7 @@ namespace BlueDV
 						Thread.Sleep(100);
 						dt1 = DateTime.Now;
 					}
+					adapter.DeviceDiscovered -= discovered;
 					if (device != null)
 					{
 						if (deviceConnectedHandled == false)
@@ -1254,8 +1264,10 @@ namespace BlueDV
 			byte[] array;
 			int offset;
 			int length;
-			if (running == false)
+			if (adapter == null || device == null || !adapter.ConnectedDevices.Contains(device)) return;
+			if (connectionLostHandled == false)
 			{
+				connectionLostHandled = true;
 				adapter.DeviceConnectionLost += (sender2, e2) =>
 				{
 					Console.WriteLine("Bluetooth disconnected unexpectedly.");
@@ -1269,6 +1281,7 @@ namespace BlueDV
 			{
 				var service = device.GetServiceAsync(new Guid("{6E400001-B5A3-F393-E0A9-E50E24DCCA9E}")).GetAwaiter().GetResult();
 				characteristic = service.GetCharacteristicAsync(new Guid("{6E400003-B5A3-F393-E0A9-E50E24DCCA9E}")).GetAwaiter().GetResult();
+				writeCharacteristic = service.GetCharacteristicAsync(new Guid("{6E400002-B5A3-F393-E0A9-E50E24DCCA9E}")).GetAwaiter().GetResult();
 				Console.WriteLine("haut");
 				if (running == false)
 				{
@@ -1278,7 +1291,7 @@ namespace BlueDV
 						{
 							var buffer = e1.Characteristic.Value;
 							array = new byte[4];
-							for (int i = 0; i < 4; i++)
+							for (int i = 0; i < 4 && i < buffer.Length; i++)
 							{
 								array[i] = buffer[i];
 							}
@@ -1307,12 +1320,12 @@ namespace BlueDV
 				if (length < 20)
 				{
 					var packet = Encoding.ASCII.GetBytes(str.Substring(offset, length));
-					var result = characteristic.WriteAsync(packet).GetAwaiter().GetResult();
+					var result = writeCharacteristic.WriteAsync(packet).GetAwaiter().GetResult();
 				}
 				else
 				{
 					var packet = Encoding.ASCII.GetBytes(str.Substring(offset, 20));
-					var result = characteristic.WriteAsync(packet).GetAwaiter().GetResult();
+					var result = writeCharacteristic.WriteAsync(packet).GetAwaiter().GetResult();
 					offset = offset + 20;
 				}
 				length = length - 20;

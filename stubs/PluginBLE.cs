@@ -1,6 +1,6 @@
 // Stand-in for Plugin.BLE (not served by the package registry here), with one simulated radio
-// device in place of the Bluetooth LE hardware: it advertises, connects, takes the app's writes and
-// answers through notifications on the UART characteristic.
+// device in place of the Bluetooth LE hardware: it advertises, connects, takes the app's writes on
+// the UART's RX characteristic and answers through notifications on its TX characteristic.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -156,6 +156,7 @@ namespace Plugin.BLE
 	{
 		public static readonly Guid ServiceId = new Guid ("6E400001-B5A3-F393-E0A9-E50E24DCCA9E");
 		public static readonly Guid CharacteristicId = new Guid ("6E400003-B5A3-F393-E0A9-E50E24DCCA9E");
+		public static readonly Guid WriteCharacteristicId = new Guid ("6E400002-B5A3-F393-E0A9-E50E24DCCA9E");
 
 		readonly SimulatedAdapter adapter;
 		readonly List<string> received = new List<string> ();
@@ -241,15 +242,25 @@ namespace Plugin.BLE
 		}
 	}
 
-	/// <summary>The UART service of one connection; a new connection makes new objects.</summary>
+	/// <summary>
+	/// The UART service of one connection, with its notify-only TX characteristic and its writable RX
+	/// characteristic; a new connection makes new objects.
+	/// </summary>
 	public class SimulatedService : IService
 	{
-		internal SimulatedService (SimulatedDevice device) { Characteristic = new SimulatedCharacteristic (device); }
+		internal SimulatedService (SimulatedDevice device)
+		{
+			Characteristic = new SimulatedCharacteristic (device, false);
+			WriteCharacteristic = new SimulatedCharacteristic (device, true);
+		}
 
 		internal SimulatedCharacteristic Characteristic { get; }
+		internal SimulatedCharacteristic WriteCharacteristic { get; }
 
 		public Task<ICharacteristic> GetCharacteristicAsync (Guid id)
 		{
+			if (id == SimulatedDevice.WriteCharacteristicId)
+				return Task.FromResult<ICharacteristic> (WriteCharacteristic);
 			return Task.FromResult<ICharacteristic> (id == SimulatedDevice.CharacteristicId ? Characteristic : null);
 		}
 	}
@@ -257,9 +268,14 @@ namespace Plugin.BLE
 	public class SimulatedCharacteristic : ICharacteristic
 	{
 		readonly SimulatedDevice device;
+		readonly bool canWrite;
 		bool notifying;
 
-		internal SimulatedCharacteristic (SimulatedDevice device) { this.device = device; }
+		internal SimulatedCharacteristic (SimulatedDevice device, bool canWrite)
+		{
+			this.device = device;
+			this.canWrite = canWrite;
+		}
 
 		public byte [] Value { get; private set; }
 		public event EventHandler<CharacteristicUpdatedEventArgs> ValueUpdated;
@@ -270,11 +286,16 @@ namespace Plugin.BLE
 			return Task.CompletedTask;
 		}
 
-		/// <summary>False, and nothing reaches the device, once this connection has ended.</summary>
+		/// <summary>
+		/// Throws on the notify-only characteristic, as Plugin.BLE does; false, and nothing reaches the
+		/// device, once this connection has ended.
+		/// </summary>
 		public Task<bool> WriteAsync (byte [] data)
 		{
+			if (!canWrite)
+				throw new InvalidOperationException ("Characteristic does not support write.");
 			lock (device) {
-				if (device.Connection?.Characteristic != this)
+				if (device.Connection?.WriteCharacteristic != this)
 					return Task.FromResult (false);
 				device.Receive (data);
 			}

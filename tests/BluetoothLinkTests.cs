@@ -46,6 +46,11 @@ namespace Tests
 			Assert.StartsWith ("dynamicStatus UILabel \"Slot: 2 / SRC: 1234 -> DST: 91 (", App.Outlet ("dynamicStatus"));
 			Assert.StartsWith ("RXTX UILabel \"R/T: 1,1,1,1,1 / ", App.Outlet ("RXTX"));
 			Assert.EndsWith (" Ohm\"", App.Outlet ("RXTX"));
+
+			UIApplication.Execute ("device send [RX: 1111111111111,TX: 2]");
+			Thread.Sleep (200);
+			Assert.Equal ("", UIApplication.Execute ("switch dmrSwitch on"));
+			Assert.Equal ("RXTX UILabel \"R/T: 1 /  Ohm\"", App.Outlet ("RXTX"));
 		}
 
 		[Fact]
@@ -59,9 +64,14 @@ namespace Tests
 			Assert.Equal ("BTImage UIImageView nobt.png", App.Outlet ("BTImage"));
 			Assert.Equal ("dmrSwitch UISwitch off", App.Outlet ("dmrSwitch"));
 			Assert.StartsWith ("firstPicker UIPickerView row 0 ", App.Outlet ("firstPicker"));
+			Assert.Equal ("", UIApplication.Execute ("switch dmrSwitch on"));
 
-			UIApplication.Execute ("device on");
 			UIApplication.Execute ("tap setupButton");
+			var watch = System.Diagnostics.Stopwatch.StartNew ();
+			UIApplication.Execute ("show");
+			Assert.InRange (watch.ElapsedMilliseconds, 0, 1000);
+			UIApplication.Execute ("device on");
+			Thread.Sleep (5000);
 			App.WaitFor (() => device.Received.Count (line => line == "device got: 99") == 2);
 			Thread.Sleep (1000);
 			Assert.Equal ("setupButton UIButton \"Bluetooth is CONNECTING\"", App.Outlet ("setupButton"));
