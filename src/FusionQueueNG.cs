@@ -63,9 +63,9 @@ namespace BlueDV
 				{
 					if (!cq.IsEmpty)
 					{
-						cq.TryDequeue(out outQUEUE);
 						// ASCII decoding turns any byte above 0x7F into '?'.
-						ser2net.sendAPRS(System.Text.ASCIIEncoding.ASCII.GetString(outQUEUE));
+						if (cq.TryDequeue(out outQUEUE))
+							ser2net.sendAPRS(System.Text.ASCIIEncoding.ASCII.GetString(outQUEUE));
 					}
 					await Task.Delay(1);
 				}
@@ -73,6 +73,7 @@ namespace BlueDV
 			catch (Exception e)
 			{
 				Console.WriteLine("Exception:" + e);
+				running = false;
 			}
 		}
 

@@ -83,45 +83,54 @@ namespace BlueDV
 		{
 			nint lastBeat = 0;
 
-			while (gaan == true)
+			try
 			{
-				if (!cq.IsEmpty)
+				while (gaan == true)
 				{
-					cq.TryDequeue (out outQUEUE);
-					ser2net.sendRAW(outQUEUE);
-					nEventsFired = 0;
-					lastBeat = 0;
-				}
-				else
-				{
-					nEventsFired += 1;
-					lastBeat += 1;
-
-					// More than 40 empty passes (about 41 × 5 ms = 205 ms) ends the transmission
-					// and empties the queue.
-					if (nEventsFired > 40 && gaan == true) //void when PTT not released
+					if (!cq.IsEmpty)
 					{
-						cq = new ConcurrentQueue<byte[]>();
-						gaan = false;
-						running = false;
-                        System.Diagnostics.Debug.WriteLine ("hit timer while 30!");
-                        return;
-					}
-
-					// Every 4 empty passes (about 20 ms) a one-byte 0x18 ping goes out. Each real
-					// frame restarts this count.
-					if(lastBeat == 4)
-					{
-						byte[] pingByte = new byte[1];
-						pingByte[0] = 0x18;
-                            ser2net.sendRAW(pingByte); //keepalive ping to prevent connection shutdown!!
+						if (cq.TryDequeue (out outQUEUE))
+							ser2net.sendRAW(outQUEUE);
+						nEventsFired = 0;
 						lastBeat = 0;
 					}
-				}
+					else
+					{
+						nEventsFired += 1;
+						lastBeat += 1;
 
-				// Task.Delay frees the thread between passes, unlike Thread.Sleep in
-				// outQueueDSTAR.
-				await System.Threading.Tasks.Task.Delay(5);
+						// More than 40 empty passes (about 41 × 5 ms = 205 ms) ends the transmission
+						// and empties the queue.
+						if (nEventsFired > 40 && gaan == true) //void when PTT not released
+						{
+							cq = new ConcurrentQueue<byte[]>();
+							gaan = false;
+							running = false;
+	                        System.Diagnostics.Debug.WriteLine ("hit timer while 30!");
+	                        return;
+						}
+
+						// Every 4 empty passes (about 20 ms) a one-byte 0x18 ping goes out. Each real
+						// frame restarts this count.
+						if(lastBeat == 4)
+						{
+							byte[] pingByte = new byte[1];
+							pingByte[0] = 0x18;
+	                            ser2net.sendRAW(pingByte); //keepalive ping to prevent connection shutdown!!
+							lastBeat = 0;
+						}
+					}
+
+					// Task.Delay frees the thread between passes, unlike Thread.Sleep in
+					// outQueueDSTAR.
+					await System.Threading.Tasks.Task.Delay(5);
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine("Exception:" + ex);
+				gaan = false;
+				running = false;
 			}
 		}
 

@@ -78,6 +78,7 @@ namespace BlueDV
 			}
 			catch (SocketException ex)
 			{
+				Console.WriteLine("Exception:" + ex);
 			}
 		}
 
@@ -108,13 +109,14 @@ namespace BlueDV
 		{
 			try
 			{
-				// EndSend completes each BeginSend; any error ends here and never reaches the
-				// sender.
+				// EndSend completes each BeginSend; any error is reported here and never reaches
+				// the sender.
 				Socket remote = clientSocket;
 				int sent = remote.EndSend(iar);
 			}
 			catch (Exception ex)
 			{
+				Console.WriteLine("Exception:" + ex);
 			}
 		}
 

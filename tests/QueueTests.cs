@@ -25,6 +25,8 @@ namespace Tests
 		/// <summary>Connects ser2net to a listener on this machine and collects what reaches it.</summary>
 		public QueueTests ()
 		{
+			// The app's tests beside these hold pool threads for seconds; a queue's timer must not wait for one.
+			ThreadPool.SetMinThreads (16, 16);
 			listener.Start ();
 			ser2net.connect ("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
 			var peer = listener.AcceptSocket ();
@@ -51,9 +53,24 @@ namespace Tests
 			lock (received) return received.ToArray ();
 		}
 
-		/// <summary>Runs a voice queue: three frames in order, pings while idle, then the loop ends and a later start sends again.</summary>
+		/// <summary>Starts a queue while the link is not made yet, so that its first send throws and its loop ends.</summary>
+		static void StartBeforeTheLink (Action start, Action add)
+		{
+			var socket = ser2net.clientSocket;
+			ser2net.clientSocket = null;
+			start ();
+			add ();
+			Thread.Sleep (300);
+			ser2net.clientSocket = socket;
+		}
+
+		/// <summary>
+		/// Runs a voice queue: a start after a failed send sends again, three frames in order, pings
+		/// while idle, then the loop ends and a later start sends again.
+		/// </summary>
 		void VoiceQueueSendsFramesPingsAndEnds (Action start, Action<byte []> add, Action stop)
 		{
+			StartBeforeTheLink (start, () => add (new byte [] { 0xA0 }));
 			start ();
 			add (new byte [] { 0xA1, 0xA1 });
 			add (new byte [] { 0xA2 });
@@ -84,6 +101,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Ser2netReportsARefusedConnection ()
+		{
+			var closed = new TcpListener (IPAddress.Loopback, 0);
+			closed.Start ();
+			int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+			closed.Stop ();
+			var output = new System.IO.StringWriter ();
+			var console = Console.Out;
+			Console.SetOut (output);
+			try {
+				ser2net.connect ("127.0.0.1", port);
+				App.WaitFor (() => { lock (Console.Out) return output.ToString ().Contains ("SocketException"); });
+			} finally {
+				Console.SetOut (console);
+			}
+		}
+
+		[Fact]
 		public void OutQueueDstarSendsFramesPingsAndEnds ()
 		{
 			outQueueDSTAR.Clear ();
@@ -100,6 +135,7 @@ namespace Tests
 		[Fact]
 		public void FusionQueueSendsEveryTextFrameInOrder ()
 		{
+			StartBeforeTheLink (FusionQueueNG.start, () => FusionQueueNG.addQueue (Encoding.ASCII.GetBytes ("lost")));
 			FusionQueueNG.start ();
 			foreach (var frame in new [] { "one ", "two ", "three" })
 				FusionQueueNG.addQueue (Encoding.ASCII.GetBytes (frame));
