@@ -385,10 +385,7 @@ namespace BlueDV
 
 			CoreFoundation.DispatchQueue.DefaultGlobalQueue.DispatchAsync(() =>
 				{
-					CoreFoundation.DispatchQueue.DefaultGlobalQueue.DispatchAsync(() =>
-						{
-							ScanForBLEDevices();
-						});
+					ScanForBLEDevices();
 				});
 		}
 
@@ -829,11 +826,8 @@ namespace BlueDV
 
 				CoreFoundation.DispatchQueue.DefaultGlobalQueue.DispatchAsync(() =>
 					{
-						CoreFoundation.DispatchQueue.DefaultGlobalQueue.DispatchAsync(() =>
-							{
-								// The scan waits for the device, so it keeps off the main thread
-								ScanForBLEDevices();
-							});
+						// The scan waits for the device, so it keeps off the main thread
+						ScanForBLEDevices();
 					});
 			}
 		}
