@@ -42,9 +42,12 @@ namespace Tests
 			App.WaitFor (() => ser2net.clientSocket.Connected);
 		}
 
+		/// <summary>
+		/// The link is left open: closing it ends its pending receive later on a pool thread, which
+		/// reads ser2net.clientSocket while StartBeforeTheLink of the next test may hold it null.
+		/// </summary>
 		public void Dispose ()
 		{
-			ser2net.clientSocket.Close ();
 			listener.Stop ();
 		}
 
