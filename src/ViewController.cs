@@ -352,9 +352,7 @@ namespace BlueDV
 				"Analog mode [FM]"
 			};
 
-			var page = firstPicker as UIPickerView;
-			var model = new SelectionMasterModel(namess);
-			page.Model = model;
+			firstPicker.Model = new SelectionMasterModel(namess);
 
 			_keyboardObserverShow = NSNotificationCenter.DefaultCenter.AddObserver
 			(
@@ -495,7 +493,7 @@ namespace BlueDV
 						if (fst.Contains("Board0x") == true)
 						{
 							fst = fst.Substring(7, 2);
-							int id_no = (int)Convert.ToInt16(fst, 16);
+							int id_no = Convert.ToInt16(fst, 16);
 						}
 						if (fst.Contains("Version") == true)
 						{
@@ -511,14 +509,12 @@ namespace BlueDV
 						}
 						if (fst.Contains("DSTARREF00") == true)
 						{
-							fst = fst.Substring(1 - 1);
 							fst = fst.Replace("_", " ");
 							fst = "DSTAR" + fst.Substring(0, 10) + "GWY" + fst.Substring(10);
 							DSTARreflector = fst;
 						}
 						if (fst.Contains("YSF02REF00") == true)
 						{
-							fst = fst.Substring(1 - 1);
 							fst = fst.Replace("_", " ");
 							fst = "YSF" + fst.Substring(0, 9) + "GWY" + fst.Substring(9);
 							YSFreflector = fst;
@@ -1230,9 +1226,7 @@ namespace BlueDV
 							adapter.DeviceConnected += (sender, e3) =>
 							{
 								Console.WriteLine("Connecting to: " + e3.Device.Name);
-								string blueToothText;
-								blueToothText = "BT OK";
-								SetBlueToothText(blueToothText);
+								SetBlueToothText("BT OK");
 							};
 						}
 						adapter.ConnectToKnownDeviceAsync(device.Id);
@@ -1269,7 +1263,7 @@ namespace BlueDV
 				};
 			}
 			var str = input();
-			var status = device.UpdateRssiAsync().GetAwaiter().GetResult();
+			device.UpdateRssiAsync().GetAwaiter().GetResult();
 			Console.WriteLine("strength: " + device.Rssi);
 			Task.Run(() =>
 			{
@@ -1314,12 +1308,12 @@ namespace BlueDV
 				if (length < 20)
 				{
 					var packet = Encoding.ASCII.GetBytes(str.Substring(offset, length));
-					var result = writeCharacteristic.WriteAsync(packet).GetAwaiter().GetResult();
+					writeCharacteristic.WriteAsync(packet).GetAwaiter().GetResult();
 				}
 				else
 				{
 					var packet = Encoding.ASCII.GetBytes(str.Substring(offset, 20));
-					var result = writeCharacteristic.WriteAsync(packet).GetAwaiter().GetResult();
+					writeCharacteristic.WriteAsync(packet).GetAwaiter().GetResult();
 					offset = offset + 20;
 				}
 				length = length - 20;

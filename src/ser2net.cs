@@ -111,8 +111,7 @@ namespace BlueDV
 			{
 				// EndSend completes each BeginSend; any error is reported here and never reaches
 				// the sender.
-				Socket remote = clientSocket;
-				int sent = remote.EndSend(iar);
+				clientSocket.EndSend(iar);
 			}
 			catch (Exception ex)
 			{
