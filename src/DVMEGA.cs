@@ -14,11 +14,8 @@ namespace BlueDV
         public static string StatusErrorText { get; private set; }
 
         #region Serial Ports
-        /// <summary>
-        /// Keep this equal to the length of serial3_bufferM if either changes.
-        /// </summary>
         private static int ser3_in_buf_lenM = 512;
-        private static byte[] serial3_bufferM = new byte[512];
+        private static byte[] serial3_bufferM = new byte[ser3_in_buf_lenM];
         private static int serial3_buffer_input_pointerM = 0;
         private static int DMRsequencecounter = 0;
         private static int uniqSessionID = 0;
@@ -39,12 +36,11 @@ namespace BlueDV
         /// </summary>
         public async static void write(byte[] data)
         {
-            byte[] buffer = data;
             if (information.m_modus == information.MODUS.DSTAR)
             {
                 if (BlueToothNGv1.isConnected == true && information.foundDVMEGA == true)
                 {
-                    await BlueToothNGv1.WriteBuffer(buffer);
+                    await BlueToothNGv1.WriteBuffer(data);
                 }
             }
         }
