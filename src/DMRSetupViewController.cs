@@ -71,9 +71,9 @@ namespace BlueDV
         [GeneratedCode("iOS Designer", "1.0")]
         void SaveButtonPressed(UIButton sender)
         {
-            saveSettings.GetStoredValueBMDMRMasterPassword = DMRpasswordInputField.Text;
-            saveSettings.GetStoredValueDMRPlusMaster = dmrplusHostnameImput.Text;
-            saveSettings.GetStoredValueNoInBandData = NoInbandDataSwitch.On;
+            saveSettings.StoredValueBMDMRMasterPassword = DMRpasswordInputField.Text;
+            saveSettings.StoredValueDMRPlusMaster = dmrplusHostnameImput.Text;
+            saveSettings.StoredValueNoInBandData = NoInbandDataSwitch.On;
             saveSettings.applyConfigVariables();
         }
         public class BMMasterModel : UIPickerViewModel

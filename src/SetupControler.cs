@@ -128,12 +128,12 @@ namespace BlueDV
         [GeneratedCode("iOS Designer", "1.0")]
         void SaveButtonPressed(UIButton sender)
         {
-            saveSettings.GetStoredValueCall = mycallinput.Text;
-            saveSettings.GetStoredValueDMRID = DMRID.Text;
-            saveSettings.GetStoredValueFREQDMR = freqDMR.Text;
-            saveSettings.GetStoredValueBMDMRMasterPassword = DMRpasswordInputField.Text;
-            saveSettings.GetStoredValueNoInBandData = NoInbandDataSwitch.On;
-            saveSettings.GetStoredValueRunInBackground = RunInBackgroundSwitch.On;
+            saveSettings.StoredValueCall = mycallinput.Text;
+            saveSettings.StoredValueDMRID = DMRID.Text;
+            saveSettings.StoredValueFREQDMR = freqDMR.Text;
+            saveSettings.StoredValueBMDMRMasterPassword = DMRpasswordInputField.Text;
+            saveSettings.StoredValueNoInBandData = NoInbandDataSwitch.On;
+            saveSettings.StoredValueRunInBackground = RunInBackgroundSwitch.On;
             saveSettings.applyConfigVariables();
         }
         public override void DidReceiveMemoryWarning()

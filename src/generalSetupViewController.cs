@@ -72,11 +72,11 @@ namespace BlueDV
         [GeneratedCode("iOS Designer", "1.0")]
         void SaveButtonPressed(UIButton sender)
         {
-            saveSettings.GetStoredValueCall = mycallinput.Text;
-            saveSettings.GetStoredValueDMRID = DMRID.Text;
-            saveSettings.GetStoredValueLocator = locatorInput.Text;
-            saveSettings.GetStoredValueFREQDMR = freqDMR.Text;
-            saveSettings.GetStoredValueRunInBackground = RunInBackgroundSwitch.On;
+            saveSettings.StoredValueCall = mycallinput.Text;
+            saveSettings.StoredValueDMRID = DMRID.Text;
+            saveSettings.StoredValueLocator = locatorInput.Text;
+            saveSettings.StoredValueFREQDMR = freqDMR.Text;
+            saveSettings.StoredValueRunInBackground = RunInBackgroundSwitch.On;
             saveSettings.applyConfigVariables();
         }
         void ReleaseDesignerOutlets()

@@ -6,7 +6,7 @@ namespace BlueDV
 {
     /// <summary>
     /// Settings are static set-only properties, each kept in the stored defaults under its name
-    /// less GetStoredValue; applyConfigVariables reads them back into information.
+    /// less StoredValue; applyConfigVariables reads them back into information.
     /// </summary>
     public class saveSettings
     {
@@ -32,7 +32,7 @@ namespace BlueDV
             information.noInbandData = defaults.BoolForKey("NoInBandData");
         }
 
-        public static String GetStoredValueCall
+        public static String StoredValueCall
         {
             set
             {
@@ -41,7 +41,7 @@ namespace BlueDV
 
         }
 
-        public static String GetStoredValueDMRID
+        public static String StoredValueDMRID
         {
             set
             {
@@ -49,7 +49,7 @@ namespace BlueDV
             }
         }
 
-        public static String GetStoredValueQRG
+        public static String StoredValueQRG
         {
             set
             {
@@ -58,7 +58,7 @@ namespace BlueDV
         }
 
 
-        public static String GetStoredValueLocator
+        public static String StoredValueLocator
         {
             set
             {
@@ -67,7 +67,7 @@ namespace BlueDV
         }
 
 
-        public static String GetStoredValueFREQDMR
+        public static String StoredValueFREQDMR
         {
             set
             {
@@ -75,7 +75,7 @@ namespace BlueDV
             }
         }
 
-        public static String GetStoredValueBMDMRMaster
+        public static String StoredValueBMDMRMaster
         {
             set
             {
@@ -83,7 +83,7 @@ namespace BlueDV
             }
         }
 
-        public static String GetStoredValueBMDMRMasterPassword
+        public static String StoredValueBMDMRMasterPassword
         {
             set
             {
@@ -95,7 +95,7 @@ namespace BlueDV
         /// Boolean settings take only true or false. Unlike the string settings, they cannot be
         /// null.
         /// </summary>
-        public static Boolean GetStoredValueRunInBackground
+        public static Boolean StoredValueRunInBackground
         {
             set
             {
@@ -103,7 +103,7 @@ namespace BlueDV
             }
         }
 
-        public static Boolean GetStoredValueNoInBandData
+        public static Boolean StoredValueNoInBandData
         {
             set
             {
@@ -111,7 +111,7 @@ namespace BlueDV
             }
         }
 
-        public static String GetStoredValueFREQFUSION
+        public static String StoredValueFREQFUSION
         {
             set
             {
@@ -119,7 +119,7 @@ namespace BlueDV
             }
         }
 
-        public static String GetStoredValueFREQDSTAR
+        public static String StoredValueFREQDSTAR
         {
             set
             {
@@ -131,7 +131,7 @@ namespace BlueDV
         /// <summary>
         /// The picker settings are nint, which is native width: 64 bits on 64-bit iOS devices.
         /// </summary>
-        public static nint GetStoredValueDSTARProtocolPicker
+        public static nint StoredValueDSTARProtocolPicker
         {
             set
             {
@@ -139,7 +139,7 @@ namespace BlueDV
             }
         }
 
-        public static nint GetStoredValueDSTARReflectorPicker
+        public static nint StoredValueDSTARReflectorPicker
         {
             set
             {
@@ -147,7 +147,7 @@ namespace BlueDV
             }
         }
 
-        public static nint GetStoredValueDSTARReflectorModulePicker
+        public static nint StoredValueDSTARReflectorModulePicker
         {
             set
             {
@@ -156,7 +156,7 @@ namespace BlueDV
         }
 
 
-        public static nint GetStoredValueFusionReflectorPicker
+        public static nint StoredValueFusionReflectorPicker
         {
             set
             {
@@ -164,7 +164,7 @@ namespace BlueDV
             }
         }
 
-        public static nint GetStoredValueFusionProtocolPicker
+        public static nint StoredValueFusionProtocolPicker
         {
             set
             {
@@ -173,7 +173,7 @@ namespace BlueDV
         }
 
 
-        public static nint GetStoredValueFusionReflectorModulePicker
+        public static nint StoredValueFusionReflectorModulePicker
         {
             set
             {
@@ -181,7 +181,7 @@ namespace BlueDV
             }
         }
 
-        public static String GetStoredValueDMRPlusMaster
+        public static String StoredValueDMRPlusMaster
         {
             set
             {
